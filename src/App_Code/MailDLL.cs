@@ -45,7 +45,7 @@ namespace G_EchoDownloader.App_Code
             myMail.Subject = Subject + " >> " +  System.DateTime.Now.ToString();
             myMail.ReplyTo = myMail.From;
             
-            SmtpClient Client = new SmtpClient("smtp.gmail.com"); //it is the smtp provider here is gmail
+            SmtpClient Client = new SmtpClient(Properties.Settings.Default.SmtpHost); //the smtp provider, gmail unless the settings name another
             NetworkCredential yourcredential = new NetworkCredential("YOUR_SMTP_USER", "YOUR_SMTP_PASSWORD"); //your email and password in network credential
             Client.Credentials = yourcredential;
 
