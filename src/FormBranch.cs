@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using G_EchoDownloader.App_Code;
 
@@ -94,7 +95,9 @@ namespace G_EchoDownloader
 				WS.GetVehicleGroups rec = new WS.GetVehicleGroups();
 				rec.ClientID = Convert.ToInt32(SettingsDAL.GetAllSettings().Rows[0]["ClientID"]);
 				WS.ServiceSoapClient client = new WS.ServiceSoapClient();
-				DataTable branches = client.GetVehicleGroups(rec);
+				// Called off the UI thread: under Mono a second call made on it waits for ever on a
+				// completion that is posted back to the UI thread.
+				DataTable branches = Task.Run(() => client.GetVehicleGroups(rec)).Result;
 				client.Close();
 				lstBranches.DisplayMember = "GroupName";
 				lstBranches.DataSource = branches;
@@ -102,7 +105,7 @@ namespace G_EchoDownloader
 			}
 			catch (Exception ex)
 			{
-				lblStatus.Text = "The web service could not be reached: " + ex.Message;
+				lblStatus.Text = "The web service could not be reached: " + ex.GetBaseException().Message;
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using G_EchoDownloader.App_Code;
 
@@ -105,7 +106,9 @@ namespace G_EchoDownloader
 				WS.GetNameChanges rec = new WS.GetNameChanges();
 				rec.ClientID = Convert.ToInt32(SettingsDAL.GetAllSettings().Rows[0]["ClientID"]);
 				WS.ServiceSoapClient client = new WS.ServiceSoapClient();
-				DataTable web = client.GetNameChanges(rec).Tables[0];
+				// Called off the UI thread: under Mono a second call made on it waits for ever on a
+				// completion that is posted back to the UI thread.
+				DataTable web = Task.Run(() => client.GetNameChanges(rec)).Result.Tables[0];
 				client.Close();
 				units = web.Clone();
 				foreach (DataRow row in web.Rows)
@@ -118,7 +121,7 @@ namespace G_EchoDownloader
 			catch (Exception ex)
 			{
 				btnRestore.Enabled = false;
-				lblStatus.Text = "The web service could not be reached: " + ex.Message;
+				lblStatus.Text = "The web service could not be reached: " + ex.GetBaseException().Message;
 			}
 		}
 
