@@ -331,8 +331,14 @@ namespace G_EchoDownloader
 			if (txtUpload.ReadOnly == false)
 			{
 				// Minutes typed by the user are stored as seconds, e.g. 5 becomes 300. Text that
-				// is not a whole number makes int.Parse throw here, before the "Saved" line.
-				if (G_EchoDownloader.App_Code.SettingsDAL.SetUploadIntervalSeconds(int.Parse(txtUpload.Text) * 60))
+				// is not a whole number is not saved, and the box says so instead of "Saved".
+				int minutes;
+				if (!int.TryParse(txtUpload.Text, out minutes))
+				{
+					txtErrors.Text = (txtErrors.Text + "").Insert(0, "Upload Interval not saved: enter whole minutes" + Environment.NewLine);
+					return;
+				}
+				if (G_EchoDownloader.App_Code.SettingsDAL.SetUploadIntervalSeconds(minutes * 60))
 				{
 					txtErrors.Text = (txtErrors.Text + "").Insert(0, "Upload Interval Saved" + Environment.NewLine);
 				}
@@ -342,7 +348,7 @@ namespace G_EchoDownloader
 
 		private void btnTMI_Click(object sender, EventArgs e)
 		{
-			FormTMI frmTMI = new FormTMI();
+			using FormTMI frmTMI = new FormTMI();
 			// Only an OK result unlocks the fields. Any other result leaves the form read-only.
 			if (System.Windows.Forms.DialogResult.OK == frmTMI.ShowDialog())
 			{
@@ -357,7 +363,7 @@ namespace G_EchoDownloader
 		private void btnRestoreG5_Click(object sender, EventArgs e)
 		{
 			// The 8 is passed to the restore form unchanged. What it selects is decided there.
-			G_EchoDownloader.frmRestoreUnits frm = new G_EchoDownloader.frmRestoreUnits(8);
+			using G_EchoDownloader.frmRestoreUnits frm = new G_EchoDownloader.frmRestoreUnits(8);
 			frm.ShowDialog();
 		}
 

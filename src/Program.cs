@@ -132,9 +132,8 @@ namespace G_EchoDownloader
                 log.WriteToFile("CurrentDomain_UnhandledException: " + eUnhandled.ToString());
                 try
                 {
-                    MessageBox.Show("Fatal Non-UI Error",
-                        "Fatal Non-UI Error. Could not write the error to the event log. Reason: "
-                        + eUnhandled.Message, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show("Fatal Non-UI Error. Could not write the error to the event log. Reason: "
+                        + eUnhandled.Message, "Fatal Non-UI Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 finally
                 {
@@ -179,7 +178,7 @@ namespace G_EchoDownloader
                         break;
 
                     case 10:
-                        if (version.Revision.ToString() == "2222A")
+                        if (version.Build == 2222)
                             operatingSystem = "98SE";
                         else
                             operatingSystem = "98";

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using G_EchoDownloader.App_Code;
 using Xunit;
 
@@ -39,7 +41,36 @@ namespace G_EchoDownloader.Tests
             byte[] record = Record(0x0, 0x80 | 0x08 | 0x04 | 0x01);
             Assert.Equal("-33.7550", LogicRF.CnvrtRecordLat(record));
             Assert.Equal("+184.3900", LogicRF.CnvrtRecordLong(record));
+            record[8] = 0x05;
+            Assert.Equal("+105.3900", LogicRF.CnvrtRecordLong(record));
             Assert.Equal("IGN, NoGPS, OVRspd, ANT, WEAKsig", LogicRF.CnvrtRecordFlags(record));
+        }
+
+        [Fact]
+        public void OldFormatRecordsOfOctoberToDecemberDecode()
+        {
+            byte[] record = { 0x0A, 0x05, 0x30, 0x10 };
+            int year = 10 <= DateTime.Now.Month ? DateTime.Now.Year : DateTime.Now.Year - 1;
+            Assert.Equal("10/5", LogicRF.CnvrtRecordDate_old(record));
+            Assert.Equal(new DateTime(year, 10, 5, 10, 30, 0).ToLocalTime(), LogicRF.CnvrtRecordDateTime_old(record));
+        }
+
+        [Fact]
+        public void DecodingDoesNotDependOnTheMachinesCulture()
+        {
+            byte[] record = Record(0x7, 0x40);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(33.755m, decimal.Parse(LogicRF.CnvrtRecordLat(record)));
+                Assert.Equal(84.39m, decimal.Parse(LogicRF.CnvrtRecordLong(record)));
+                Assert.Equal(new DateTime(DateTime.Now.Year, 1, 5, 10, 10, 42).ToLocalTime(), LogicRF.CnvrtRecordDateTime(record));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

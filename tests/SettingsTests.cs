@@ -70,13 +70,14 @@ namespace G_EchoDownloader.Tests
         }
 
         [Fact]
-        public void NonNumberIntervalThrowsFromSave()
+        public void NonNumberIntervalIsNotSavedAndSaveSaysSo()
         {
             using (FormSettings form = Ui.Show(new FormSettings()))
             {
                 UnlockWithTMI(form, DialogResult.OK);
                 Ui.Field<TextBox>(form, "txtUpload").Text = "five";
-                Assert.Throws<FormatException>(() => Ui.Click(form, "btnSave_Click"));
+                Ui.Click(form, "btnSave_Click");
+                Assert.StartsWith("Upload Interval not saved", Ui.Field<TextBox>(form, "txtErrors").Text);
             }
             Assert.Equal(300, SettingsDAL.GetUploadIntervalSeconds());
         }

@@ -33,6 +33,19 @@ namespace G_EchoDownloader.Tests
         }
 
         [Fact]
+        public void LookingUpAnUnknownVehicleLeavesNoConnectionOpen()
+        {
+            long before = Connections();
+            for (int i = 0; i < 20; i++) Assert.Equal("", VehiclesDAL.GetVehicleRFAddress(-1));
+            Assert.InRange(Connections() - before, -20, 1);
+        }
+
+        private static long Connections()
+        {
+            return Convert.ToInt64(Db.Query("SHOW STATUS LIKE 'Threads_connected'").Rows[0][1]);
+        }
+
+        [Fact]
         public void RFUnitFromTheWebGetsItsAddressRebuiltAndIsOnline()
         {
             Assert.True(VehiclesDAL.AddVehicleRF("01A2B3", "Van 3"));

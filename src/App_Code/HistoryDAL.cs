@@ -30,7 +30,7 @@ namespace G_EchoDownloader.App_Code
                     " History.*, Vehicles.Name, Vehicles.Serial " +
                     " FROM History INNER JOIN Vehicles ON History.Serial = Vehicles.Serial " +
                     " WHERE (History.CanUpload = 1) AND (Vehicles.ExistsOnline = 1) ORDER BY History.Serial, History.ID";
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
 
                 SqlDataAdapter sda = new SqlDataAdapter();
                 sda.SelectCommand = cmd;
@@ -62,7 +62,7 @@ namespace G_EchoDownloader.App_Code
                 // A parameter whose Value is null is treated as not supplied and the command
                 // fails. A null serial is therefore sent as an empty string.
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar).Value = (object)serial ?? string.Empty;
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
 
                 SqlDataAdapter sda = new SqlDataAdapter();
                 sda.SelectCommand = cmd;
@@ -105,7 +105,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@Miles", SqlDbType.Decimal).Value = Miles;
                 cmd.Parameters.Add("@StopIdle", SqlDbType.Int).Value = StopIdle;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 // A procedure that suppresses row counts makes ExecuteNonQuery return -1. That is
                 // reported here as false even if the row was written.
@@ -153,7 +153,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@FlagNoANT", SqlDbType.TinyInt).Value = flagNoANT;
                 cmd.Parameters.Add("@FlagWeakSig", SqlDbType.TinyInt).Value = flagWeakSig;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
@@ -189,7 +189,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@EventType", SqlDbType.Int).Value = EventType;
                 cmd.Parameters.Add("@EventState", SqlDbType.Int).Value = EventState;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
@@ -230,7 +230,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@FlagNoANT", SqlDbType.TinyInt).Value = flagNoANT;
                 cmd.Parameters.Add("@FlagWeakSig", SqlDbType.TinyInt).Value = flagWeakSig;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
@@ -261,7 +261,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandText = "UPDATE History SET CanUpload = -1 WHERE ID=@HistoryID";
                 cmd.Parameters.Add("@HistoryID", SqlDbType.Int).Value = HistoryID;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
@@ -292,7 +292,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandText = "spSetUploadFlags";
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar).Value = Serial;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {

@@ -217,7 +217,7 @@ namespace G_EchoDownloader.App_Code
 
 		public static DateTime CnvrtRecordDateTime_old(byte[] Record)
 		{
-			string sMonth = BCDbyte_2_string(Convert.ToByte((Record[0] & 0x0F)), 1);
+			string sMonth = Convert.ToByte(Record[0] & 0x0F).ToString("#0");
 			string sDay = BCDbyte_2_string(Convert.ToByte(Record[1]), 1);
 			string sDate;
 			string sYear;
@@ -248,7 +248,7 @@ namespace G_EchoDownloader.App_Code
 			sHour = BCDbyte_2_string(Convert.ToByte(Record[2]), 0);
 			// Minute and hour are joined in that order, so the minute byte stands first in the
 			// parsed time.
-			myDate = DateTime.Parse(sDate + " " + sMin + ":" + sHour);
+			myDate = DateTime.Parse(sDate + " " + sMin + ":" + sHour, CultureInfo.InvariantCulture);
 
 			return myDate.ToLocalTime();
 
@@ -307,9 +307,8 @@ namespace G_EchoDownloader.App_Code
 			string shr = hr.ToString("00");
 			string smin = min.ToString("00");
 			DateTime myDate;
-			// The parse uses month/day/year order and the current culture, so a culture with
-			// another date order reads the date differently.
-			myDate = DateTime.Parse(sDate + " " + shr + ":" +  smin + ":" + sec);
+			// The parse uses month/day/year order whatever the machine's culture.
+			myDate = DateTime.Parse(sDate + " " + shr + ":" +  smin + ":" + sec, CultureInfo.InvariantCulture);
 
 			return myDate.ToLocalTime();
 		}
@@ -318,7 +317,7 @@ namespace G_EchoDownloader.App_Code
 		{
 			string mm;
 			byte dd;
-			mm = BCDbyte_2_string(Convert.ToByte(Record[0] & 0x0F), 1);
+			mm = Convert.ToByte(Record[0] & 0x0F).ToString("#0");
 			dd = Convert.ToByte((Record[3] & 0x1F));
 			return mm + '/' + dd.ToString("#0");
 		}
@@ -334,7 +333,7 @@ namespace G_EchoDownloader.App_Code
 		}
 		public static string CnvrtRecordDate_old(byte[] Record)
 		{
-			string sMonth = BCDbyte_2_string(Convert.ToByte((Record[0] & 0x0F)), 1);
+			string sMonth = Convert.ToByte(Record[0] & 0x0F).ToString("#0");
 			string sDay = BCDbyte_2_string(Convert.ToByte(Record[1]), 1);
 
 			return sMonth + '/' + sDay;
@@ -368,7 +367,7 @@ namespace G_EchoDownloader.App_Code
 			// Degrees plus BCD minutes with four decimals become decimal degrees, e.g. 33 deg
 			// 45.3000 min gives 33 + 45.3/60 = 33.755.
 			string minutes = sMinut + '.' + sMin2 + sMin3;
-			decimal dectMinutes = decimal.Parse(minutes);
+			decimal dectMinutes = decimal.Parse(minutes, CultureInfo.InvariantCulture);
 			dectMinutes = dectMinutes / 60;
 			dectMinutes = decimal.Parse(sDegrees) + dectMinutes;
 			sign = sign + dectMinutes.ToString();
@@ -378,7 +377,7 @@ namespace G_EchoDownloader.App_Code
 		{
 			string sMinuts, sDegrees, sMin2, sMin3, sign;
 			// Bit 0x20 marks a negative longitude. Bit 0x80 supplies the hundreds digit, since one
-			// BCD byte holds only up to 99 degrees.
+			// BCD byte holds only up to 99 degrees. The tens digit is kept, so 105 stays 105.
 			if ((Record[15] & 0x20) > 0)
 			{
 				sign = "-";
@@ -393,12 +392,12 @@ namespace G_EchoDownloader.App_Code
 				sDegrees = "1";
 			}
 
-			sDegrees = sDegrees +  BCDbyte_2_string((Byte)Record[8], 1);
+			sDegrees = sDegrees +  BCDbyte_2_string((Byte)Record[8], 0);
 			sMinuts = BCDbyte_2_string((Byte)Record[9],1 );
 			sMin2 = BCDbyte_2_string((Byte)Record[10],0);
 			sMin3 = BCDbyte_2_string((Byte)Record[11],0);
 			string minutes = sMinuts + '.' + sMin2 + sMin3;
-			decimal dectMinutes = decimal.Parse(minutes);
+			decimal dectMinutes = decimal.Parse(minutes, CultureInfo.InvariantCulture);
 			dectMinutes = dectMinutes / 60;
 			dectMinutes = decimal.Parse(sDegrees) + dectMinutes;
 			sign = sign + dectMinutes.ToString();

@@ -29,7 +29,7 @@ namespace G_EchoDownloader.App_Code
             string EmailFrom = EmailTo;
             string Subject = "G-Echo Crash Report";
 
-            MailMessage myMail = new MailMessage();
+            using MailMessage myMail = new MailMessage();
             myMail.IsBodyHtml = true;
               
             myMail.To.Add(EmailTo);
@@ -45,7 +45,7 @@ namespace G_EchoDownloader.App_Code
             myMail.Subject = Subject + " >> " +  System.DateTime.Now.ToString();
             myMail.ReplyTo = myMail.From;
             
-            SmtpClient Client = new SmtpClient(Properties.Settings.Default.SmtpHost); //the smtp provider, gmail unless the settings name another
+            using SmtpClient Client = new SmtpClient(Properties.Settings.Default.SmtpHost); //the smtp provider, gmail unless the settings name another
             NetworkCredential yourcredential = new NetworkCredential("YOUR_SMTP_USER", "YOUR_SMTP_PASSWORD"); //your email and password in network credential
             Client.Credentials = yourcredential;
 

@@ -73,7 +73,7 @@ namespace G_EchoDownloader.App_Code
                 SqlCommand cmd = new SqlCommand();
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = "SELECT " + column + " FROM Settings";
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 object obj = cmd.ExecuteScalar();
                 cmd.Connection.Close();
@@ -138,7 +138,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandText = "UPDATE Settings SET " + column + " = @Value";
                 cmd.Parameters.Add("@Value", value is string ? SqlDbType.VarChar : SqlDbType.Int).Value = value;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {

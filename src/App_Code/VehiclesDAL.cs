@@ -29,7 +29,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@UAP", SqlDbType.Int).Value = Uap;
                 cmd.Parameters.Add("@NAP", SqlDbType.Int).Value = Nap;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 object obj = cmd.ExecuteScalar();
                 // Convert.ToInt16 accepts only -32768..32767. A non-numeric or larger result
@@ -66,7 +66,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar).Value = Serial;
                 cmd.Parameters.Add("@RFAddress", SqlDbType.VarChar).Value = old;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 object obj = cmd.ExecuteScalar();
                 status = Convert.ToInt16(obj.ToString());
@@ -111,7 +111,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@Name", SqlDbType.VarChar).Value = name;
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar).Value = Serial;
                 cmd.Parameters.Add("@RFAddress", SqlDbType.VarChar).Value = old;
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 status = cmd.ExecuteNonQuery();
                 cmd.Connection.Close();
@@ -139,7 +139,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = sql;
                 cmd.Parameters.Add("@VehicleID", SqlDbType.VarChar).Value = VehicleID;
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 object obj = cmd.ExecuteScalar();
                 retval = obj.ToString();
@@ -200,7 +200,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@LastDownload", SqlDbType.DateTime).Value = dt;
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar,200).Value = serial;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
@@ -232,7 +232,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@Name", SqlDbType.VarChar, 200).Value = name;
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar, 200).Value = serial;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
@@ -292,7 +292,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandText = "UPDATE Vehicles SET ExistsOnline = 1 WHERE VehicleID=@VehicleID";
                 cmd.Parameters.Add("@VehicleID", SqlDbType.Int).Value = vehicleID;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
@@ -326,7 +326,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.Parameters.Add("@UAP", SqlDbType.Int).Value = Uap;
                 cmd.Parameters.Add("@NAP", SqlDbType.Int).Value = Nap;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 object obj = cmd.ExecuteScalar();
                 isExists = Convert.ToInt16(obj.ToString());
@@ -354,7 +354,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = sql;
                 cmd.Parameters.Add("@addy", SqlDbType.VarChar).Value = RFAddress;
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 object obj = cmd.ExecuteScalar();
                 isExists = Convert.ToInt16(obj.ToString());
@@ -381,7 +381,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = sql;
                 cmd.Parameters.Add("@man", SqlDbType.VarChar).Value = man;
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 object obj = cmd.ExecuteScalar();
                 isExists = Convert.ToInt16(obj.ToString());
@@ -408,7 +408,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandText = "Delete From Vehicles WHERE VehicleID=@VehicleID";
                 cmd.Parameters.Add("@VehicleID", SqlDbType.Int).Value = vehicleID;
 
-                cmd.Connection = new SqlConnection(SQL.con);
+                using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 if (cmd.ExecuteNonQuery() > 0)
                 {
