@@ -41,9 +41,7 @@ namespace G_EchoDownloader.App_Code
 
 		public static int Convert2BytesToInt(byte lsb, byte msb)
 		{
-			int num = 0;
-			num = lsb + (msb << 8);
-			return num;
+			return lsb + (msb << 8);
 		}
 
 		/// <summary>
@@ -218,7 +216,7 @@ namespace G_EchoDownloader.App_Code
 		public static DateTime CnvrtRecordDateTime_old(byte[] Record)
 		{
 			string sMonth = Convert.ToByte(Record[0] & 0x0F).ToString("#0");
-			string sDay = BCDbyte_2_string(Convert.ToByte(Record[1]), 1);
+			string sDay = BCDbyte_2_string(Record[1], 1);
 			string sDate;
 			string sYear;
 			string sLastYear;
@@ -226,26 +224,25 @@ namespace G_EchoDownloader.App_Code
 			string sMin;
 			string sHour;
 			DateTime myDate;
-			// Despite its name, this holds the current month.
-			int year = DateTime.Now.Month;
+			int month = DateTime.Now.Month;
 			sYear = DateTime.Now.Year.ToString();
 			sLastYear = (DateTime.Now.Year - 1).ToString();
 			
 
 			// Records carry no year. A month later than the current month is taken to be from last
 			// year, e.g. month 11 read in March means November of the previous year.
-			if (int.Parse(sMonth) <= int.Parse(year.ToString()))
+			if (int.Parse(sMonth) <= month)
 			{
 				//add the current year
-				sDate = sMonth.ToString() + '/' + sDay.ToString() + '/' + sYear;
+				sDate = sMonth + '/' + sDay + '/' + sYear;
 			}
 			else
 			{
 				//subtract a year
-				sDate = sMonth.ToString() + '/' + sDay.ToString() + '/' + sLastYear;
+				sDate = sMonth + '/' + sDay + '/' + sLastYear;
 			}
-			sMin = BCDbyte_2_string(Convert.ToByte(Record[3]), 1);
-			sHour = BCDbyte_2_string(Convert.ToByte(Record[2]), 0);
+			sMin = BCDbyte_2_string(Record[3], 1);
+			sHour = BCDbyte_2_string(Record[2], 0);
 			// Minute and hour are joined in that order, so the minute byte stands first in the
 			// parsed time.
 			myDate = DateTime.Parse(sDate + " " + sMin + ":" + sHour, CultureInfo.InvariantCulture);
@@ -262,7 +259,7 @@ namespace G_EchoDownloader.App_Code
 			
 
 			mm = Convert.ToByte(Record[0] & 0x0F);
-			dd = Convert.ToByte((Record[3] & 0x1F));
+			dd = Convert.ToByte(Record[3] & 0x1F);
 			return mm.ToString("#0") + '/' + dd.ToString("#0");
 		}
 
@@ -278,7 +275,7 @@ namespace G_EchoDownloader.App_Code
 			string sec;
 			
 			mm = Convert.ToByte(Record[0] & 0x0F).ToString("#0");
-			dd = Convert.ToByte((Record[3] & 0x1F)).ToString("#0");
+			dd = Convert.ToByte(Record[3] & 0x1F).ToString("#0");
 
 			string sDate;
 			string sMonth = DateTime.Now.Month.ToString();
@@ -290,20 +287,20 @@ namespace G_EchoDownloader.App_Code
 			if (int.Parse(mm) <= int.Parse(sMonth))
 			{
 				//add the current year
-				sDate = mm.ToString() + '/' + dd.ToString() + '/' + sYear;
+				sDate = mm + '/' + dd + '/' + sYear;
 			}
 			else
 			{
 				//subtract a year
-				sDate = mm.ToString() + '/' + dd.ToString() + '/' + sLastYear;
+				sDate = mm + '/' + dd + '/' + sLastYear;
 			}
 			
 			sec = BCDbyte_2_string(Record[1],0);
 			byte hr;
 			byte min;
 			// e.g. byte2 = 0x29 and byte3 = 0x45 give hour 1*8 + 2 = 10 and minute 0x29 >> 2 = 10.
-			hr = Convert.ToByte(((Record[2]&0x03) * 8) + (byte)(Record[3] >> 5));
-			min = Convert.ToByte((Record[2]>>2));
+			hr = Convert.ToByte(((Record[2]&0x03) * 8) + (Record[3] >> 5));
+			min = Convert.ToByte(Record[2]>>2);
 			string shr = hr.ToString("00");
 			string smin = min.ToString("00");
 			DateTime myDate;
@@ -318,7 +315,7 @@ namespace G_EchoDownloader.App_Code
 			string mm;
 			byte dd;
 			mm = Convert.ToByte(Record[0] & 0x0F).ToString("#0");
-			dd = Convert.ToByte((Record[3] & 0x1F));
+			dd = Convert.ToByte(Record[3] & 0x1F);
 			return mm + '/' + dd.ToString("#0");
 		}
 		private string CnvrtRecordTime(byte[] Record)
@@ -327,21 +324,21 @@ namespace G_EchoDownloader.App_Code
 			byte min;
 			string sec = BCDbyte_2_string(Record[1], 0);
 
-			hour = Convert.ToByte(((Record[2] & 0x03) * 8) + (byte)(Record[3] >> 5));
+			hour = Convert.ToByte(((Record[2] & 0x03) * 8) + (Record[3] >> 5));
 			min = Convert.ToByte((Record[2] & 0xFC) >> 2);
 			return hour.ToString("00") + ':' + min.ToString("00") + ':' + sec;
 		}
 		public static string CnvrtRecordDate_old(byte[] Record)
 		{
 			string sMonth = Convert.ToByte(Record[0] & 0x0F).ToString("#0");
-			string sDay = BCDbyte_2_string(Convert.ToByte(Record[1]), 1);
+			string sDay = BCDbyte_2_string(Record[1], 1);
 
 			return sMonth + '/' + sDay;
 		}
 		public static string CnvrtRecordTime_old(byte[] Record)
 		{
-			string sHour = BCDbyte_2_string(Convert.ToByte(Record[3]), 1);
-			string sMin = BCDbyte_2_string(Convert.ToByte(Record[2]), 0);
+			string sHour = BCDbyte_2_string(Record[3], 1);
+			string sMin = BCDbyte_2_string(Record[2], 0);
 			return sHour + ':' + sMin;
 		}
 		public static string CnvrtRecordLat(byte[] Record)
@@ -360,10 +357,10 @@ namespace G_EchoDownloader.App_Code
 			{
 				sign = "-";
 			}
-			sDegrees = BCDbyte_2_string((Byte)Record[4], 1);
-			sMinut = BCDbyte_2_string((Byte)Record[5], 1);
-			sMin2 = BCDbyte_2_string((Byte)Record[6], 0);
-			sMin3 = BCDbyte_2_string((Byte)Record[7], 0);
+			sDegrees = BCDbyte_2_string(Record[4], 1);
+			sMinut = BCDbyte_2_string(Record[5], 1);
+			sMin2 = BCDbyte_2_string(Record[6], 0);
+			sMin3 = BCDbyte_2_string(Record[7], 0);
 			// Degrees plus BCD minutes with four decimals become decimal degrees, e.g. 33 deg
 			// 45.3000 min gives 33 + 45.3/60 = 33.755.
 			string minutes = sMinut + '.' + sMin2 + sMin3;
@@ -392,10 +389,10 @@ namespace G_EchoDownloader.App_Code
 				sDegrees = "1";
 			}
 
-			sDegrees = sDegrees +  BCDbyte_2_string((Byte)Record[8], 0);
-			sMinuts = BCDbyte_2_string((Byte)Record[9],1 );
-			sMin2 = BCDbyte_2_string((Byte)Record[10],0);
-			sMin3 = BCDbyte_2_string((Byte)Record[11],0);
+			sDegrees = sDegrees +  BCDbyte_2_string(Record[8], 0);
+			sMinuts = BCDbyte_2_string(Record[9],1 );
+			sMin2 = BCDbyte_2_string(Record[10],0);
+			sMin3 = BCDbyte_2_string(Record[11],0);
 			string minutes = sMinuts + '.' + sMin2 + sMin3;
 			decimal dectMinutes = decimal.Parse(minutes, CultureInfo.InvariantCulture);
 			dectMinutes = dectMinutes / 60;
@@ -409,7 +406,7 @@ namespace G_EchoDownloader.App_Code
 			// Bytes 12 to 14 mean different things by record type. For most types they hold
 			// heading and speed, for Stop (1) distance in tenths and a max/average speed, and for
 			// Idle (2) a 16-bit idle count.
-			switch ((Record[0] >> 4))
+			switch (Record[0] >> 4)
 			{
 				case 0x0:
 				case 0x4:
@@ -428,13 +425,13 @@ namespace G_EchoDownloader.App_Code
 					break;
 				case 0x1:
 					// Distance is big-endian in tenths, e.g. 0x01 0x2C gives 300, shown as 30.0.
-					double temp = ((Record[12] * 0x100) + Record[13])/10.0;
-					sRes = "Dist:" + temp.ToString("##0.0");
+					double distance = ((Record[12] * 0x100) + Record[13])/10.0;
+					sRes = "Dist:" + distance.ToString("##0.0");
 					sRes = sRes + ", MxAvSpd:" + Record[14].ToString("G");
 					break;
 				case 0x2:
-					int temp2 = (Record[12] * 0x100) + Record[13];
-					sRes = "Idle Time:" + temp2.ToString("G");
+					int idleTime = (Record[12] * 0x100) + Record[13];
+					sRes = "Idle Time:" + idleTime.ToString("G");
 					break;
 				default:
 					sRes = "Invalid Record Type";
@@ -444,7 +441,7 @@ namespace G_EchoDownloader.App_Code
 		}
 		public static decimal CnvrtRecordDist(byte[] Record)
 		{
-			switch ((Record[0] >> 4))
+			switch (Record[0] >> 4)
 			{
 				case 0x0:
 				case 0x4:
@@ -458,19 +455,19 @@ namespace G_EchoDownloader.App_Code
 				case 0xC:
 				case 0xD:
 				case 0xE:
-					return (decimal)0;
+					return 0;
 				case 0x1:
-					double temp = ((Record[12] * 0x100) + Record[13])/10.0;
-					return (decimal)temp;
+					double distance = ((Record[12] * 0x100) + Record[13])/10.0;
+					return (decimal)distance;
 				case 0x2:
-					return (decimal)0;
+					return 0;
 				default:
-					return (decimal)0;
+					return 0;
 			}
 		}
 		public static int CnvrtRecordHeading(byte[] Record)
 		{
-			switch ((Record[0] >> 4))
+			switch (Record[0] >> 4)
 			{
 				case 0x0:
 				case 0x4:
@@ -487,17 +484,17 @@ namespace G_EchoDownloader.App_Code
 					// Heading is four BCD digits, e.g. 0x02 0x70 gives "2" + "70" = 270.
 					return int.Parse(BCDbyte_2_string(Record[12], 1) + BCDbyte_2_string(Record[13], 0));
 				case 0x1:
-					return (int)0;
+					return 0;
 				case 0x2:
-					return (int)0;
+					return 0;
 				default:
-					return (int)0;
+					return 0;
 			}
 		}
 		public static int CnvrtRecordIdle(byte[] Record)
 		{
 			int ret = 0;
-			switch ((Record[0] >> 4))
+			switch (Record[0] >> 4)
 			{
 				case 0x2:
 					ret = (Record[12] * 0x100) + Record[13];
@@ -508,7 +505,7 @@ namespace G_EchoDownloader.App_Code
 		public static int CnvrtRecordSpeed(byte[] Record)
 		{
 			int ret = 0;
-			switch ((Record[0] >> 4))
+			switch (Record[0] >> 4)
 			{
 				case 0x0:
 				case 0x4:
@@ -522,10 +519,10 @@ namespace G_EchoDownloader.App_Code
 				case 0xC:
 				case 0xD:
 				case 0xE:
-					ret = int.Parse(Record[14].ToString("G"));
+					ret = Record[14];
 					break;
 				case 0x1:
-					ret = int.Parse(Record[14].ToString("G"));
+					ret = Record[14];
 					break;
 			}
 			return ret;
