@@ -7,7 +7,7 @@ namespace G_EchoDownloader.App_Code
     {
         internal const short FORMAT_MESSAGE_FROM_SYSTEM = 4096;
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        internal static extern int FormatMessage(int dwFlags, ref long lpSource, int dwMessageId, int dwLanguageZId, string lpBuffer, int nSize, int Arguments);
+        internal static extern int FormatMessage(int dwFlags, ref long lpSource, int dwMessageId, int dwLanguageId, string lpBuffer, int nSize, int Arguments);
 
         internal String ResultOfAPICall(string functionName)
         {

@@ -53,9 +53,9 @@ namespace G_EchoDownloader.App_Code
         public static bool AddVehicleRF(string Serial)
         {
             string sql = "spAddVehicleRF";
-            string old = Serial;
-            // Must run before the parameters are added, since old already holds the unstripped
-            // text.
+            string rfAddress = Serial;
+            // Must run before the parameters are added, since rfAddress already holds the
+            // unstripped text.
             Serial = Serial.Replace(" ", "");
             int status = 0;
             try
@@ -64,7 +64,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = sql;
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar).Value = Serial;
-                cmd.Parameters.Add("@RFAddress", SqlDbType.VarChar).Value = old;
+                cmd.Parameters.Add("@RFAddress", SqlDbType.VarChar).Value = rfAddress;
 
                 using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
@@ -90,16 +90,16 @@ namespace G_EchoDownloader.App_Code
             string sql = "INSERT INTO Vehicles (Name, Serial, RFAddress, ExistsOnline, VehicleType)VALUES (" +
                 "@Name, @Serial, @RFAddress, 1, 8)";
 
-            string old = Serial;
-            int dash = -1;
+            string rfAddress = Serial;
+            int spaceIndex = -1;
             // Worked example: "01A2B3" (length 6) runs 3 times and gives "01 A2 B3 ", with a
             // trailing space. "01A2B" runs twice and gives "01 A2 B".
             for (int i = 0; i < (Serial.Length / 2); i++)
             {
                 // Steps by 3, not 2, because each earlier insert has shifted the rest of the
                 // string by one.
-                dash += 3;
-                old = old.Insert(dash, " ");
+                spaceIndex += 3;
+                rfAddress = rfAddress.Insert(spaceIndex, " ");
             }
 
             int status = 0;
@@ -110,7 +110,7 @@ namespace G_EchoDownloader.App_Code
                 cmd.CommandText = sql;
                 cmd.Parameters.Add("@Name", SqlDbType.VarChar).Value = name;
                 cmd.Parameters.Add("@Serial", SqlDbType.VarChar).Value = Serial;
-                cmd.Parameters.Add("@RFAddress", SqlDbType.VarChar).Value = old;
+                cmd.Parameters.Add("@RFAddress", SqlDbType.VarChar).Value = rfAddress;
                 using SqlConnection con = cmd.Connection = new SqlConnection(SQL.con);
                 cmd.Connection.Open();
                 status = cmd.ExecuteNonQuery();
@@ -364,7 +364,7 @@ namespace G_EchoDownloader.App_Code
             {
                 isExists = 0;
             }
-            if ((isExists > 0)) return true;
+            if (isExists > 0) return true;
             return false;
         }
 
@@ -391,7 +391,7 @@ namespace G_EchoDownloader.App_Code
             {
                 isExists = 0;
             }
-            if ((isExists > 0)) return true;
+            if (isExists > 0) return true;
             return false;
         }
        
