@@ -257,7 +257,7 @@ namespace G_EchoDownloader
 		/// </summary>
 		private void btnBranch_Click(object sender, EventArgs e)
 		{
-			if ((frmBranch == null))
+			if (frmBranch == null)
 			{
 				frmBranch = new FormBranch();
 				frmBranch.ShowDialog();
@@ -291,7 +291,7 @@ namespace G_EchoDownloader
 			string msg = "";
 			if (chkDetailed.Checked) msg = "Enabled"; else msg = "Disabled";
 			// New messages are put at the top of the box, so the latest action reads first.
-			txtErrors.Text = (txtErrors.Text + "").Insert(0, msg + " Detailed Logging" + Environment.NewLine);
+			txtErrors.Text = txtErrors.Text.Insert(0, msg + " Detailed Logging" + Environment.NewLine);
 		}
 
 		private void chkBT_CheckedChanged(object sender, EventArgs e)
@@ -299,7 +299,7 @@ namespace G_EchoDownloader
 			G_EchoDownloader.App_Code.SettingsDAL.UpdateEnableBT(chkBT.Checked);
 			string msg = "";
 			if (chkBT.Checked) msg = "Enabled"; else msg = "Disabled";
-			txtErrors.Text = (txtErrors.Text + "").Insert(0, msg + " Bluetooth" + Environment.NewLine);
+			txtErrors.Text = txtErrors.Text.Insert(0, msg + " Bluetooth" + Environment.NewLine);
 		}
 
 		private void chkRF_CheckedChanged(object sender, EventArgs e)
@@ -307,7 +307,7 @@ namespace G_EchoDownloader
 			G_EchoDownloader.App_Code.SettingsDAL.UpdateEnableRF(chkRF.Checked);
 			string msg = "";
 			if (chkRF.Checked) msg = "Enabled"; else msg = "Disabled";
-			txtErrors.Text = (txtErrors.Text + "").Insert(0, msg + " RF" + Environment.NewLine);
+			txtErrors.Text = txtErrors.Text.Insert(0, msg + " RF" + Environment.NewLine);
 		}
 
 		private void btnSave_Click(object sender, EventArgs e)
@@ -318,14 +318,14 @@ namespace G_EchoDownloader
 			{
 				if (G_EchoDownloader.App_Code.SettingsDAL.SetPinCode(txtPin.Text, "BT"))
 				{
-					txtErrors.Text = (txtErrors.Text + "").Insert(0, "BT Pincode Saved" + Environment.NewLine);
+					txtErrors.Text = txtErrors.Text.Insert(0, "BT Pincode Saved" + Environment.NewLine);
 				}
 			}
 			if (txtPinRF.ReadOnly == false)
 			{
 				if (G_EchoDownloader.App_Code.SettingsDAL.SetPinCode(txtPinRF.Text, "RF"))
 				{
-					txtErrors.Text = (txtErrors.Text + "").Insert(0, "RF Pincode Saved" + Environment.NewLine);
+					txtErrors.Text = txtErrors.Text.Insert(0, "RF Pincode Saved" + Environment.NewLine);
 				}
 			}
 			if (txtUpload.ReadOnly == false)
@@ -335,15 +335,15 @@ namespace G_EchoDownloader
 				int minutes;
 				if (!int.TryParse(txtUpload.Text, out minutes))
 				{
-					txtErrors.Text = (txtErrors.Text + "").Insert(0, "Upload Interval not saved: enter whole minutes" + Environment.NewLine);
+					txtErrors.Text = txtErrors.Text.Insert(0, "Upload Interval not saved: enter whole minutes" + Environment.NewLine);
 					return;
 				}
 				if (G_EchoDownloader.App_Code.SettingsDAL.SetUploadIntervalSeconds(minutes * 60))
 				{
-					txtErrors.Text = (txtErrors.Text + "").Insert(0, "Upload Interval Saved" + Environment.NewLine);
+					txtErrors.Text = txtErrors.Text.Insert(0, "Upload Interval Saved" + Environment.NewLine);
 				}
 			}
-			txtErrors.Text = (txtErrors.Text + "").Insert(0, "Saved" + Environment.NewLine);
+			txtErrors.Text = txtErrors.Text.Insert(0, "Saved" + Environment.NewLine);
 		}
 
 		private void btnTMI_Click(object sender, EventArgs e)

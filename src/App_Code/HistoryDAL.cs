@@ -40,7 +40,7 @@ namespace G_EchoDownloader.App_Code
             }
             catch (Exception ex)
             {
-                ex.ToString(); ;
+                ex.ToString();
             }
             return dt;
         }

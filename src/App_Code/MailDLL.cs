@@ -19,7 +19,7 @@ namespace G_EchoDownloader.App_Code
             Body = "ClientID: " + dtb.Rows[0]["ClientID"].ToString() + "<br>" + 
                    "Client Name: " + dtb.Rows[0]["ClientName"].ToString() + "<br>" + 
                    "Branch: " + dtb.Rows[0]["GroupName"].ToString() + "<br>" + 
-                   "Machine Name: " + System.Environment.MachineName.ToString() + "<br>" + 
+                   "Machine Name: " + System.Environment.MachineName + "<br>" + 
                    "OS: " + System.Environment.OSVersion.VersionString + "<br>" + 
                    "UserName: " + System.Environment.UserName + "<br>" + 
                    "Version: " + version + "<br>" + 
